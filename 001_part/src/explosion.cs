@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class explosion : MonoBehaviour
+{
+	public int curFrame;
+
+	public explosion()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if (curFrame < 100)
+		{
+			curFrame += 10;
+			// Frame steps by 10 and integer division by 20 gives cells 0..4, so the offset walks 0
+			// to 0.8 in steps of 0.2 across a five-cell strip before the object is destroyed at
+			// 100.
+			renderer.material.mainTextureOffset = new Vector2(Mathf.Round(curFrame / 20) / 5, 0);
+		}
+		else
+		{
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
