@@ -301,10 +301,6 @@ public class heroe : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (background.gPaused == 1)
-		{
-			return;
-		}
 		if (Input.GetMouseButton(0))
 		{
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -363,6 +359,10 @@ public class heroe : MonoBehaviour
 		else
 		{
 			pPulsado = 0;
+		}
+		if (background.gPaused == 1)
+		{
+			return;
 		}
 		if (doubleSpd > 0)
 		{

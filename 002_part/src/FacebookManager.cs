@@ -92,6 +92,8 @@ public class FacebookManager : MonoBehaviour
 			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.HomeScreen);
 			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 			ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.GameOver);
+			ChartboostSDK.Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+			ChartboostSDK.Chartboost.didDismissRewardedVideo += didDismissRewardedVideo;
 		}
 		else
 		{
@@ -122,21 +124,25 @@ public class FacebookManager : MonoBehaviour
 	public void PlayV4VCAd()
 	{
 		reward = 1;
+		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 	}
 
 	public void PlayV4VCAdC1()
 	{
 		reward = 2;
+		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 	}
 
 	public void PlayV4VCAdC2()
 	{
 		reward = 3;
+		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 	}
 	
 	public void PlayV4VCAdC3()
 	{
 		reward = 4;
+		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 	}
 
 	/// <summary>
@@ -192,7 +198,7 @@ public class FacebookManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The watched fraction is passed as a double, for example 15 and 30 give 0.5.
+	/// The watched fraction is passed as a float, for example 15 and 30 give 0.5.
 	/// </summary>
 	private void didDismissRewardedVideo(double doubleValue, double doubleValue2)
 	{
@@ -202,7 +208,7 @@ public class FacebookManager : MonoBehaviour
 		if(theGame != null)
 		{
 			try{
-				theGame.GetComponent("background").SendMessage("getVideoTotal",(double)(doubleValue/doubleValue2));
+				theGame.GetComponent("background").SendMessage("getVideoTotal",(float)(doubleValue/doubleValue2));
 			}catch{}
 		}else{
 			Debug.Log("Component ERROR");

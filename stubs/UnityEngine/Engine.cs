@@ -113,7 +113,10 @@ namespace UnityEngine
 	{
 		public float orthographicSize = 5;
 
-		public static Camera main => Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+		static Camera found;
+
+		public static Camera main => found != null && found.gameObject.activeInHierarchy ? found
+			: found = Host.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
 		/// <summary>The orthographic view: a screen point becomes a ray through that point of the world.</summary>
 		public Ray ScreenPointToRay(Vector3 position)
