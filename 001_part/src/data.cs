@@ -10,7 +10,7 @@ public class data {
 
 	// Table speed in frames: heroe keeps 70 percent of it as the cooldown.
 	public static int[] wepSpd = new int[] {20,18,18,16,16,15,14,14,13,13,12,12,11,11,10,10,9,9,8,8,7,7};
-	public static int[] wepDmg = new int[] {2,3,4,5,6,7,9,11,13,15,18,21,25,29,34,40,46,53,61,70,80,90};
+	public static int[] wepDmg = new int[] {5,6,7,8,9,10,12,14,16,18,21,24,28,32,37,43,49,56,64,73,83,95};
 	// 0 plain, 1 freezes, 2 burns.
 	public static int[] wepEfx = new int[] {0,0,0,1,0,2,0,1,0,2,0,1,0,2,0,1,0,2,0,1,0,2};
 
