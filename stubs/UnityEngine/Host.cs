@@ -29,8 +29,7 @@ namespace UnityEngine
 		/// <summary>Starts anew: an empty scene, no saved data, nothing kept by the stand-ins.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject o in objects) o.destroyed = true;
-			objects = new List<GameObject>();
+			foreach (GameObject o in objects.ToList()) Destroy(o);
 			pending.Clear();
 			started.Clear();
 			touching.Clear();
