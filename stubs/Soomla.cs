@@ -164,10 +164,8 @@ namespace Soomla.Store
 				return;
 			}
 			Market.bought.Add(itemId);
-			Give(Goods(itemId));
+			Give(SoomlaStore.Goods[itemId]);
 		}
-
-		static PurchasableVirtualItem Goods(string itemId) => SoomlaStore.Goods[itemId];
 
 		internal static void Give(PurchasableVirtualItem item)
 		{

@@ -23,10 +23,16 @@ public class coin : MonoBehaviour {
 		if(background.gPaused==1) return;
 		Vector3 pos = transform.position;
 		heroe hero = mainClass.myHero;
-		float dx = hero.transform.position.x-pos.x;
-		float dy = hero.transform.position.y-pos.y;
-		float dist = Mathf.Sqrt(dx*dx+dy*dy);
-		if(mainClass.heroDead==0 && dist<=hero.magnet) {
+		float dx = 0;
+		float dy = 0;
+		float dist = float.MaxValue;
+		// A dead hero's object is gone, so it is only looked at while heroDead is 0.
+		if(mainClass.heroDead==0) {
+			dx = hero.transform.position.x-pos.x;
+			dy = hero.transform.position.y-pos.y;
+			dist = Mathf.Sqrt(dx*dx+dy*dy);
+		}
+		if(dist<=hero.magnet) {
 			// Flies to the hero at 12 units a frame.
 			float step = dist<12 ? dist : 12;
 			if(dist>0) {
