@@ -11,14 +11,16 @@ public class ClassTests
 		bg.creaEnemy(7, -100, 300, 0);
 		bg.creaEnemy(7, 100, 300, 0);
 		enemy[] foes = System.Array.ConvertAll(GameObject.FindGameObjectsWithTag("Enemy"), o => o.GetComponent<enemy>());
+		// Weapon 4 freezes and weapon 6 burns.
 		Play.Spawn<bullet>(bg.myHero.nBullet, -100, 300).init(4, 0, 0, 0);
 		Play.Spawn<bullet>(bg.myHero.nBullet, 100, 300).init(6, 0, 0, 0);
 		Host.Frame();
 
 		Assert.Equal(45 - data.wepDmg[3], Play.Get<int>(foes[0], "mylife"));
-		Assert.Equal(data.wepEfx[3] == 1 ? 200 : 0, Play.Get<int>(foes[0], "congelandose"));
+		Assert.Equal(200, Play.Get<int>(foes[0], "congelandose"));
 		Assert.Equal(45 - data.wepDmg[5], Play.Get<int>(foes[1], "mylife"));
-		Assert.Equal(data.wepEfx[5] == 2 ? 200 : 0, Play.Get<int>(foes[1], "ardiendo"));
+		Assert.Equal(0, Play.Get<int>(foes[1], "congelandose"));
+		Assert.Equal(200, Play.Get<int>(foes[1], "ardiendo"));
 		Assert.Equal(0, Play.Count("bullet(Clone)"));
 		Assert.Equal(2, Play.Count("bulletHit(Clone)"));
 	}
