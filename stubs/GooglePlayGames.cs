@@ -16,8 +16,6 @@ namespace GooglePlayGames
 		/// <summary>What was reported, in order: "score BOARD N" or "progress ID P".</summary>
 		public readonly List<string> Reports = new List<string>();
 
-		public bool authenticated { get; private set; }
-
 		public ILocalUser localUser => this;
 
 		/// <summary>Makes this platform Social.Active.</summary>
@@ -35,7 +33,6 @@ namespace GooglePlayGames
 
 		public void Authenticate(Action<bool> callback)
 		{
-			authenticated = true;
 			callback(true);
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the host's part, the members with no Unity counterpart. The host
-// builds a scene, finishes loading it, runs it frame by frame and sets the pointer and the screen.
+// builds a scene, finishes loading it, runs it frame by frame and sets the pointer.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,12 +64,6 @@ namespace UnityEngine
 		{
 			mouseDown = down;
 			mouse = new Vector3(x, y, 0);
-		}
-
-		public static void ScreenSize(int w, int h)
-		{
-			width = w;
-			height = h;
 		}
 
 		public static void Seed(int seed)
