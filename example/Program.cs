@@ -25,14 +25,14 @@ public static class Program
 		}
 		Report(bg, frame);
 		bool won = GameObject.Find("winDiag(Clone)") != null;
-		Console.WriteLine((won ? "WON" : bg.gameEnd == 1 ? "LOST" : "STILL PLAYING") + " level " + level + " after " + frame + " frames: cLvl "
-			+ PlayerPrefs.GetInt("cLvl", 0) + ", cLvl2 " + PlayerPrefs.GetInt("cLvl2", 0) + ", money " + PlayerPrefs.GetInt("money", 0)
-			+ ", moneyPro " + PlayerPrefs.GetInt("moneyPro", 0));
+		Console.WriteLine((won ? "WON" : bg.gameEnd == 1 ? "LOST" : "STILL PLAYING") + " level " + level + " after " + frame + " frames");
 		GameScene.Touch(false, 0, 0);
 		Host.Frame();
 		Console.WriteLine("Tapping " + (won ? "butContinue" : "butExit"));
 		if (won) GameScene.Tap(150, -100);
 		else GameScene.Tap(0, -200);
+		Console.WriteLine("Saved: cLvl " + PlayerPrefs.GetInt("cLvl", 0) + ", cLvl2 " + PlayerPrefs.GetInt("cLvl2", 0)
+			+ ", money " + PlayerPrefs.GetInt("money", 0) + ", moneyPro " + PlayerPrefs.GetInt("moneyPro", 0));
 		Console.WriteLine("Loaded scene: " + Host.LoadedLevel);
 		return 0;
 	}

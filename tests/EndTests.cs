@@ -66,7 +66,6 @@ public class EndTests
 		bg.bornEnemies = 9;
 		bg.winGame();
 		Host.Frame();
-		Assert.Equal(12, PlayerPrefs.GetInt("money", 0));
 
 		GameScene.Tap(-150, -100);
 		Assert.True(FB.IsLoggedIn);
@@ -75,7 +74,9 @@ public class EndTests
 		Assert.Equal(loggedIn ? "100001" : null, post.To);
 		Assert.True(GameObject.Find("winDiag(Clone)").GetComponent<winDiag>().butFace.activeSelf);
 
+		bg.myHero.coins = 15;
 		GameScene.Tap(150, -100);
+		Assert.Equal(15, PlayerPrefs.GetInt("money", 0));
 		Assert.Equal("levelSel", Host.LoadedLevel);
 	}
 }

@@ -68,8 +68,11 @@ public class LevelTests
 		boss.hit(9000, 0);
 		Host.Frame();
 		Assert.NotNull(GameObject.Find("winDiag(Clone)"));
-		Assert.True(hero.coins > 0);
 		Assert.Equal(6, PlayerPrefs.GetInt("cLvl", 0));
+		Play.Until(() => Play.Count("coin(Clone)") == 0, 600);
+		GameScene.Tap(150, -100);
+		Assert.True(hero.coins > 0);
+		Assert.Equal(hero.coins, PlayerPrefs.GetInt("money", 0));
 	}
 
 	[Fact]
@@ -95,7 +98,7 @@ public class LevelTests
 		hero.life = 1000000;
 		hero.coins = 40;
 		Play.Until(() => bg.gameEnd == 1, 40000);
-		Host.Frame();
+		GameScene.Tap(150, -100);
 		Assert.Equal(1, PlayerPrefs.GetInt("cLvl2", 0));
 		Assert.Equal(hero.coins, PlayerPrefs.GetInt("moneyPro", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("money", 0));

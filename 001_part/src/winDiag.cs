@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The win dialog (prefab newWinDiag). It banks the coins, can share the result on Facebook and
-/// leaves through background.kill.
+/// The win dialog (prefab newWinDiag). It can share the result on Facebook, and Continue banks the
+/// coins and leaves through background.kill.
 /// </summary>
 public class winDiag : MonoBehaviour {
 	public GameObject butFace;
@@ -14,8 +14,6 @@ public class winDiag : MonoBehaviour {
 	private RaycastHit raycastHit;
 
 	public void Start () {
-		// Nothing else banks the coins of a won level.
-		background.Instance.updateMoney();
 		FacebookManager.Instance().checkLogin2();
 	}
 
@@ -42,6 +40,9 @@ public class winDiag : MonoBehaviour {
 						if(fbLogged=="True") FacebookManager.Instance().postRecord(wData);
 						else FacebookManager.Instance().callLogin2(wData);
 					} else if(raycastHit.collider.name=="butContinue") {
+						// Nothing else banks the coins of a won level, so the ones picked up after the
+						// win count too. A plane destroyed after the win holds none.
+						if(background.Instance.elHeroe!=null) background.Instance.updateMoney();
 						background.Instance.kill();
 					}
 				}
