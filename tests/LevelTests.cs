@@ -204,6 +204,18 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void EnemyFiresItsWholeVolleyThenWaits()
+	{
+		background bg = Play.Start(1);
+		bg.creaEnemy(15, 200, 300, 0);
+		enemy e = bg.newEne.GetComponent<enemy>();
+		typeof(enemy).GetField("shotTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(e, 1);
+		// Type 15 has rafaga 2: three shots 10 frames apart, then at least 210 frames of quiet.
+		Play.Frames(100);
+		Assert.Equal(3, GameObject.FindGameObjectsWithTag("EnemyBullet").Length);
+	}
+
+	[Fact]
 	public void EnemyLeavingTheScreenGoesSilently()
 	{
 		background bg = Play.Start(1);

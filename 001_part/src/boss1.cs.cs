@@ -157,6 +157,7 @@ public class boss1 : MonoBehaviour {
 				mainClass.winGame();
 			}
 			myShadow.gameObject.GetComponent<shadow>().kill();
+			Destroy(bossBar.gameObject);
 			Destroy(gameObject);
 			Destroy(this);
 		}

@@ -170,6 +170,7 @@ public class boss2 : MonoBehaviour {
 				mainClass.winGame();
 			}
 			myShadow.gameObject.GetComponent<shadow>().kill();
+			Destroy(bossBar.gameObject);
 			Destroy(gameObject);
 			Destroy(this);
 		}

@@ -222,6 +222,7 @@ public class boss3 : MonoBehaviour
                 mainClass.winGame();
             }
             ((shadow)myShadow.GetComponent(typeof(shadow))).kill();
+            Destroy(bossBar.gameObject);
             Destroy(gameObject);
             Destroy(this);
         }

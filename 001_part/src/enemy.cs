@@ -1287,12 +1287,11 @@ public class enemy : MonoBehaviour {
 		if(shotTimer>0)
 			shotTimer--;
 		else{
-			// After a volley, the enemy waits shotSpd frames. Otherwise it waits 10-frame steps
-			// until rafCount is past rafaga. rafCount is reset when it fires, so later volleys are
-			// delayed by rafaga+1 short waits.
+			// A volley is rafaga+1 shots, 10 frames apart. After its last shot, rafCount is back
+			// at 0 and the enemy waits shotSpd frames.
 			if(rafCount<=rafaga){
-				rafCount=0;
-				shotTimer=shotSpd;
+				rafCount=(rafCount+1)%(rafaga+1);
+				shotTimer=(rafCount==0)?shotSpd:10;
 				if(tipoD==1){
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
 					int angle1;

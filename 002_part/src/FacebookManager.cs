@@ -506,7 +506,10 @@ public class FacebookManager : MonoBehaviour
 			Debug.Log("User cancelled login");
 		}
 		theGame=GameObject.Find("winDiag(Clone)");
-		theGame.GetComponent("winDiag").SendMessage("returnFace");
+		if(theGame != null)
+			theGame.GetComponent("winDiag").SendMessage("returnFace");
+		else
+			Debug.Log("Component ERROR");
 		
 	}
 
@@ -632,7 +635,10 @@ public class FacebookManager : MonoBehaviour
 			Debug.Log("User cancelled login");
 		}
 		theGame=GameObject.Find("theMap");
-		theGame.GetComponent("levelSelect").SendMessage("returnFace");
+		if(theGame != null)
+			theGame.GetComponent("levelSelect").SendMessage("returnFace");
+		else
+			Debug.Log("Component ERROR");
 		
 	}
 	
