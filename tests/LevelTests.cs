@@ -208,11 +208,20 @@ public class LevelTests
 	{
 		background bg = Play.Start(1);
 		bg.creaEnemy(15, 200, 300, 0);
-		enemy e = bg.newEne.GetComponent<enemy>();
-		typeof(enemy).GetField("shotTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(e, 1);
+		var shotTimer = typeof(enemy).GetField("shotTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		shotTimer.SetValue(bg.newEne.GetComponent<enemy>(), 1);
 		// Type 15 has rafaga 2: three shots 10 frames apart, then at least 210 frames of quiet.
 		Play.Frames(100);
 		Assert.Equal(3, GameObject.FindGameObjectsWithTag("EnemyBullet").Length);
+
+		// An aiming type 3 is due to fire just as an enemy bullet kills the hero: it fires as it goes.
+		bg.creaEnemy(3, -200, 300, 0);
+		shotTimer.SetValue(bg.newEne.GetComponent<enemy>(), 1);
+		heroe hero = bg.myHero;
+		Play.Spawn<bullet>(bg.newEne.GetComponent<enemy>().nBullet, hero.transform.position.x, hero.transform.position.y).init(1, 0, 1, hero.life);
+		Play.Frames(2);
+		Assert.Equal(1, bg.heroDead);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
 	}
 
 	[Fact]

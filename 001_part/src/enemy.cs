@@ -1295,13 +1295,13 @@ public class enemy : MonoBehaviour {
 				if(tipoD==1){
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
 					int angle1;
-					if(acc>0){
-						// Aims at the hero. The +90 turns the atan2 angle into the bullet's angle
-						// convention, which is measured from straight down.
+					if(acc>0 && mainClass.myHero!=null){
+						// Aims at the hero while it lives. The +90 turns the atan2 angle into the bullet's
+						// angle convention, which is measured from straight down.
 						angle1=(int)Mathf.Round((Mathf.Atan2(mainClass.myHero.transform.position.y   - transform.position.y, mainClass.myHero.transform.position.x   - transform.position.x   ) * 180 / 3.14159265f) + 90);
 						// Adds spread, with the result ranging from -acc/2 to acc/2. acc/2 is
-						// integer division. acc of 0 means the enemy fires straight along its
-						// heading and does not aim.
+						// integer division. acc of 0, or a hero already gone, means the enemy
+						// fires straight along its heading and does not aim.
 						angle1=(int)(angle1+Mathf.Round(acc/2)-Random.Range(0,acc));
 					}else
 						angle1=(int)myAngle;

@@ -183,7 +183,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
-		public Transform transform => gameObject.transform;
+		// As in Unity, a destroyed component can no longer be used.
+		public Transform transform => destroyed ? throw new InvalidOperationException(GetType().Name + " was destroyed") : gameObject.transform;
 
 		public Renderer renderer => gameObject.renderer;
 
