@@ -814,7 +814,7 @@ public class background : MonoBehaviour
 				SavedLevel += levels[i][z][1]+",";
 				SavedLevel += levels[i][z][2]+",";
 
-				myed = UnityEngine.Random.Range(0,16);
+				myed = Random.Range(0,16);
 				SavedLevel += myed+"";
 				
 
@@ -845,7 +845,7 @@ public class background : MonoBehaviour
 		proStartMc.SetActive(false);
 		Instantiate(gameSPr,new Vector3(0,0,0), Quaternion.identity);
 
-		((heroe)elHeroe.GetComponent(typeof(heroe))).init(8,this,1);
+		elHeroe.GetComponent<heroe>().init(8,this,1);
 		
 		
 	}
@@ -900,19 +900,19 @@ public class background : MonoBehaviour
 			bossLevel=1;
 			bossRealLevel=6;
 			Transform att1 =(Transform) Instantiate(boss1Pr,new Vector3(0,0,0), Quaternion.identity);
-			((boss1)att1.GetComponent(typeof(boss1))).init(this);
+			att1.GetComponent<boss1>().init(this);
 		} else if(level==17) {
 			level=2;
 			bossLevel=1;
 			bossRealLevel=12;
 			Transform att2 =(Transform) Instantiate(boss2Pr,new Vector3(0,0,0), Quaternion.identity);
-			((boss2)att2.GetComponent(typeof(boss2))).init(this);
+			att2.GetComponent<boss2>().init(this);
 		} else if(level==18) {
 			level=3;
 			bossLevel=1;
 			bossRealLevel=18;
 			Transform att =(Transform) Instantiate(boss3Pr,new Vector3(0,0,0), Quaternion.identity);
-			((boss3)att.GetComponent(typeof(boss3))).init(this);
+			att.GetComponent<boss3>().init(this);
 		}
 		
 		Debug.Log("PRO: "+proLevel+" - "+level);
@@ -925,7 +925,7 @@ public class background : MonoBehaviour
 		} else if(proLevel==3) {
 			// The int overload's max is exclusive, so the result is 1..3, matching the three
 			// materials.
-			lvlBG = UnityEngine.Random.Range(1,4);
+			lvlBG = Random.Range(1,4);
 		}
 		
 		switch(lvlBG) {
@@ -955,7 +955,7 @@ public class background : MonoBehaviour
 		tempVec.y = tempY;
 		temp.transform.position = tempVec;
 		
-		((backObj)temp.GetComponent(typeof(backObj))).init(lvlBG);
+		temp.GetComponent<backObj>().init(lvlBG);
 
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
 		tempX = -190;
@@ -966,7 +966,7 @@ public class background : MonoBehaviour
 		tempVec=temp.transform.position;
 		tempVec.y = tempY2;
 		temp.transform.position = tempVec;
-		((backObj)temp.GetComponent(typeof(backObj))).init(lvlBG);
+		temp.GetComponent<backObj>().init(lvlBG);
 		
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
 		tempX = -190;
@@ -977,7 +977,7 @@ public class background : MonoBehaviour
 		tempVec=temp.transform.position;
 		tempVec.y = tempY2;
 		temp.transform.position = tempVec;
-		((backObj)temp.GetComponent(typeof(backObj))).init(lvlBG);
+		temp.GetComponent<backObj>().init(lvlBG);
 		
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
 		tempX = 200;
@@ -988,17 +988,17 @@ public class background : MonoBehaviour
 		tempVec=temp.transform.position;
 		tempVec.y = tempY2;
 		temp.transform.position = tempVec;
-		((backObj)temp.GetComponent(typeof(backObj))).init(lvlBG);
+		temp.GetComponent<backObj>().init(lvlBG);
 		
 		
 		// The panel is created before the hero, and both receive this controller.
 		temp = (Transform)Instantiate(panelMC,new Vector3(0,0,0), Quaternion.identity);
-		((panel)temp.GetComponent(typeof(panel))).init(this);
+		temp.GetComponent<panel>().init(this);
 		
 		elHeroe =(Transform) Instantiate(nHero,new Vector3(0,0,0), Quaternion.identity);
-		myHero=(heroe)elHeroe.GetComponent(typeof(heroe));
+		myHero=elHeroe.GetComponent<heroe>();
 		
-		((heroe)elHeroe.GetComponent(typeof(heroe))).init(PlayerPrefs.GetInt("hPlane",1),this,1);
+		elHeroe.GetComponent<heroe>().init(PlayerPrefs.GetInt("hPlane",1),this,1);
 		
 		// Endless mode leaves myLvl and tRounds unset because its waves are generated in Update.
 		if(proLevel==0) {
@@ -1057,10 +1057,10 @@ public class background : MonoBehaviour
 			
 			
 			if(proLevel==1) {
-				int plrM = ((heroe)elHeroe.GetComponent(typeof(heroe))).coins+PlayerPrefs.GetInt("moneyPro",0);
+				int plrM = elHeroe.GetComponent<heroe>().coins+PlayerPrefs.GetInt("moneyPro",0);
 				PlayerPrefs.SetInt("moneyPro",plrM);
 			} else {
-				int newMoneyCoins = ((heroe)elHeroe.GetComponent(typeof(heroe))).coins;
+				int newMoneyCoins = elHeroe.GetComponent<heroe>().coins;
 				int plrM = newMoneyCoins + PlayerPrefs.GetInt("money",0);
 				PlayerPrefs.SetInt("money",plrM);
 			}
@@ -1099,13 +1099,13 @@ public class background : MonoBehaviour
 		// revived hero.
 		eneTimer=80;
 		elHeroe =(Transform) Instantiate(nHero,new Vector3(0,0,0), Quaternion.identity);
-		myHero=(heroe)elHeroe.GetComponent(typeof(heroe));
+		myHero=elHeroe.GetComponent<heroe>();
 		if(proLevel!=1) {
-			((heroe)elHeroe.GetComponent(typeof(heroe))).init(PlayerPrefs.GetInt("hPlane",1),this,0);
+			elHeroe.GetComponent<heroe>().init(PlayerPrefs.GetInt("hPlane",1),this,0);
 		} else {
-			((heroe)elHeroe.GetComponent(typeof(heroe))).init(8,this,0);
+			elHeroe.GetComponent<heroe>().init(8,this,0);
 		}
-		((heroe)elHeroe.GetComponent(typeof(heroe))).coins = dieMoney;
+		elHeroe.GetComponent<heroe>().coins = dieMoney;
 		// Restarts paused through the panel, so the player resumes by hand.
 		gPaused = 1;
 		elPanel.pausar(1);
@@ -1116,7 +1116,7 @@ public class background : MonoBehaviour
 			heroDead=1;
 			// Coins are recorded before updateMoney banks them, so revive can later take back the
 			// same amount.
-			dieMoney = ((heroe)elHeroe.GetComponent(typeof(heroe))).coins;
+			dieMoney = elHeroe.GetComponent<heroe>().coins;
 			updateMoney();
 			gameEnd=1;
 			musicScript.Instance.stopMusic();
@@ -1138,7 +1138,7 @@ public class background : MonoBehaviour
 		if(nBombs>0) {
 			nBombs--;
 			elPanel.setBombs(nBombs);
-			for(int k=0;k<25;k++) Instantiate(nExplo, new Vector3(UnityEngine.Random.Range(-280,280), UnityEngine.Random.Range(-400,300), 0), transform.rotation);
+			for(int k=0;k<25;k++) Instantiate(nExplo, new Vector3(Random.Range(-280,280), Random.Range(-400,300), 0), transform.rotation);
 			if(musicScript.muted==0) AudioSource.PlayClipAtPoint(bombSnd,Camera.main.transform.position);
 			
 			GameObject[] eEnemies;
@@ -1158,11 +1158,11 @@ public class background : MonoBehaviour
 	/// </summary>
 	public void creaEnemy(int tipo, int _x, int _y, int tray) {
 		if(_x==0 && _y==0) {
-			newEne =(Transform) Instantiate(nEne,new Vector3(UnityEngine.Random.Range(-280,280), 650, 0), Quaternion.identity);
+			newEne =(Transform) Instantiate(nEne,new Vector3(Random.Range(-280,280), 650, 0), Quaternion.identity);
 		} else {
 			newEne =(Transform) Instantiate(nEne,new Vector3(_x, _y, 0), Quaternion.identity);
 		}
-		((enemy)newEne.GetComponent(typeof(enemy))).init(tipo,this,tray);
+		newEne.GetComponent<enemy>().init(tipo,this,tray);
 		totalEnemies++;
 		bornEnemies++;
 	}
@@ -1176,11 +1176,11 @@ public class background : MonoBehaviour
 				// Endless waves use 2..6 enemies and types survLevel..survLevel+2. Types above 92
 				// are redrawn from 85..91, and survLevel rises by one per wave, so the difficulty
 				// climbs until it reaches that band.
-				rCant = UnityEngine.Random.Range(1,6);
-				rTipo = UnityEngine.Random.Range(survLevel,survLevel+3);
+				rCant = Random.Range(1,6);
+				rTipo = Random.Range(survLevel,survLevel+3);
 				// Random.Range(1,15) returns 1..14.
-				rEsc = UnityEngine.Random.Range(1,15);
-				if(rTipo>92) rTipo = UnityEngine.Random.Range(85,92);
+				rEsc = Random.Range(1,15);
+				if(rTipo>92) rTipo = Random.Range(85,92);
 				
 				if(rEsc==0) {
 					for(i=0;i<=rCant;i++) {
@@ -1292,7 +1292,7 @@ public class background : MonoBehaviour
 				survLevel++;
 				// The next wave comes after 150..599 frames, or as soon as 2 or fewer enemies
 				// remain.
-				eneTimer = UnityEngine.Random.Range(150,600);
+				eneTimer = Random.Range(150,600);
 			}
 
 			if(eneTimer>0) { 
@@ -1440,8 +1440,8 @@ public class background : MonoBehaviour
 		// after the game has ended.
 		if(backgTimer==0) {
 			newBgO =(Transform) Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
-			((backObj)newBgO.GetComponent(typeof(backObj))).init(lvlBG);
-			backgTimer = UnityEngine.Random.Range(30,150);
+			newBgO.GetComponent<backObj>().init(lvlBG);
+			backgTimer = Random.Range(30,150);
 		} else {
 			backgTimer--;
 		}

@@ -47,7 +47,7 @@ public class boss1 : MonoBehaviour {
 		if(background.gPaused == 1) return;
 		// Game end removes the boss with kill(0), so no coins drop and winGame is not called.
 		// Destroy is deferred, so the rest of this frame's Update still runs.
-		if(mainClass.gameEnd==1) kill((byte)0);
+		if(mainClass.gameEnd==1) kill(0);
 		Vector3 pos;
 		// Movement is per frame, not per second. At speed 2 the descent from y 700 to 300 takes
 		// 200 frames, then the boss patrols between x -175 and 175.

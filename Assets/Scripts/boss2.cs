@@ -43,7 +43,7 @@ public class boss2 : MonoBehaviour {
 	}
 	public void Update () {
 		if(background.gPaused == 1) return;
-		if(mainClass.gameEnd==1) kill((byte)0);
+		if(mainClass.gameEnd==1) kill(0);
 		Vector3 pos;
 		if(arrived==0){
 			pos = transform.position;

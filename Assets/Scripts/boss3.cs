@@ -46,7 +46,7 @@ public class boss3 : MonoBehaviour
         // The shadow sits 30 units right of and below the boss at a fixed depth of 0.5, and Update
         // keeps this same offset.
         myShadow = (Transform)Instantiate(nShadow, new Vector3(transform.position.x + 30, transform.position.y - 30, 0.5f), transform.rotation);
-        ((shadow)myShadow.GetComponent(typeof(shadow))).init(56);
+        myShadow.GetComponent<shadow>().init(56);
         // The bar's x position shows remaining health: 0 means full and -640 means empty.
         bossBar = (Transform)Instantiate(bBar, new Vector3(0, -446, -2), transform.rotation);
     }
@@ -91,17 +91,17 @@ public class boss3 : MonoBehaviour
                 if (shootAngle % 25 == 0)
                 {
                     newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x, transform.position.y - 60, transform.position.z + 0.1f), Quaternion.identity);
-                    ((bullet)newBullet.GetComponent(typeof(bullet))).init(4, 0, 1, 35);
+                    newBullet.GetComponent<bullet>().init(4, 0, 1, 35);
                 }
 
                 shootAngle += 10;
                 if (shootAngle > 35) shootAngle = -35;
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x - 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(5, shootAngle + 5, 1, 25);
+                newBullet.GetComponent<bullet>().init(5, shootAngle + 5, 1, 25);
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x + 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(5, shootAngle - 5, 1, 25);
+                newBullet.GetComponent<bullet>().init(5, shootAngle - 5, 1, 25);
 
                 if (musicScript.muted == 0) AudioSource.PlayClipAtPoint(shotSnd, Camera.main.transform.position);
             }
@@ -113,17 +113,17 @@ public class boss3 : MonoBehaviour
                 if (shootAngle % 25 == 0)
                 {
                     newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x, transform.position.y - 60, transform.position.z + 0.1f), Quaternion.identity);
-                    ((bullet)newBullet.GetComponent(typeof(bullet))).init(7, 0, 1, 55);
+                    newBullet.GetComponent<bullet>().init(7, 0, 1, 55);
                 }
 
                 shootAngle += 10;
                 if (shootAngle > 35) shootAngle = -35;
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x - 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(6, shootAngle + 15, 1, 45);
+                newBullet.GetComponent<bullet>().init(6, shootAngle + 15, 1, 45);
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x + 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(6, shootAngle - 15, 1, 45);
+                newBullet.GetComponent<bullet>().init(6, shootAngle - 15, 1, 45);
 
                 if (musicScript.muted == 0) AudioSource.PlayClipAtPoint(shotSnd, Camera.main.transform.position);
             }
@@ -133,7 +133,7 @@ public class boss3 : MonoBehaviour
                 if (shootAngle % 25 == 0)
                 {
                     newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x, transform.position.y - 60, transform.position.z + 0.1f), Quaternion.identity);
-                    ((bullet)newBullet.GetComponent(typeof(bullet))).init(8, 0, 1, 55);
+                    newBullet.GetComponent<bullet>().init(8, 0, 1, 55);
                 }
 
                 // Phase 3 steps by 5 across -45..45. The side pair fires only on multiples of 10,
@@ -143,17 +143,17 @@ public class boss3 : MonoBehaviour
                 if (shootAngle % 10 == 0)
                 {
                     newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x - 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                    ((bullet)newBullet.GetComponent(typeof(bullet))).init(9, shootAngle + 15, 1, 35);
+                    newBullet.GetComponent<bullet>().init(9, shootAngle + 15, 1, 35);
 
                     newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x + 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                    ((bullet)newBullet.GetComponent(typeof(bullet))).init(9, shootAngle - 15, 1, 35);
+                    newBullet.GetComponent<bullet>().init(9, shootAngle - 15, 1, 35);
                 }
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x - 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(3, -25, 1, 25);
+                newBullet.GetComponent<bullet>().init(3, -25, 1, 25);
 
                 newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x + 130, transform.position.y - 160, transform.position.z + 0.1f), Quaternion.identity);
-                ((bullet)newBullet.GetComponent(typeof(bullet))).init(3, 25, 1, 25);
+                newBullet.GetComponent<bullet>().init(3, 25, 1, 25);
 
                 if (musicScript.muted == 0) AudioSource.PlayClipAtPoint(shotSnd, Camera.main.transform.position);
             }
@@ -217,11 +217,11 @@ public class boss3 : MonoBehaviour
                 for (int i = 0; i < coins; i++)
                 {
                     Transform newObjet = (Transform)Instantiate(nCoin, new Vector3(transform.position.x, transform.position.y, 0.01f), transform.rotation);
-                    ((coin)newObjet.GetComponent(typeof(coin))).init(mainClass, multi);
+                    newObjet.GetComponent<coin>().init(mainClass, multi);
                 }
                 mainClass.winGame();
             }
-            ((shadow)myShadow.GetComponent(typeof(shadow))).kill();
+            myShadow.GetComponent<shadow>().kill();
             Destroy(bossBar.gameObject);
             Destroy(gameObject);
             Destroy(this);
@@ -232,6 +232,6 @@ public class boss3 : MonoBehaviour
     {
         // Contact with the hero is matched by the clone's object name, and while the hero stays
         // inside the trigger it is hit once per physics step.
-        if (myTrigger.gameObject.name == "heroC(Clone)") ((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).hit(1);
+        if (myTrigger.gameObject.name == "heroC(Clone)") myTrigger.gameObject.GetComponent<heroe>().hit(1);
     }
 }

@@ -12,7 +12,7 @@ public class bulletHit : MonoBehaviour
         {
             curFrame = curFrame + 10;
             // curFrame goes 10, 20, ..., 100, giving offsets of 0.1 to 1.0 over ten updates.
-            renderer.material.mainTextureOffset = new Vector2(Mathf.Round((int)(curFrame / 10)) / 10, 0);
+            renderer.material.mainTextureOffset = new Vector2(Mathf.Round(curFrame / 10) / 10, 0);
         }
         else
         {

@@ -1132,15 +1132,15 @@ public class enemy : MonoBehaviour {
 
 		// The first shot comes at a random point within one interval, so enemies spawned together
 		// do not all fire on the same frame.
-		shotTimer=(int)Random.Range(1f,(float)shotSpd);
+		shotTimer=(int)Random.Range(1f,shotSpd);
 		
 		myShadow = (Transform)Instantiate( nShadow, new Vector3(transform.position.x+30,transform.position.y-30,0.5f), transform.rotation );
 		
 		// The shadow only knows the base look, so types above 46 pass an index reduced by 46.
 		if(img>46)
-			((shadow)myShadow.GetComponent(typeof(shadow))).init(img-46);
+			myShadow.GetComponent<shadow>().init(img-46);
 		else
-			((shadow)myShadow.GetComponent(typeof(shadow))).init(img);
+			myShadow.GetComponent<shadow>().init(img);
 
 		mainClass=mainInstance;
 			myAngle=0;
@@ -1223,7 +1223,7 @@ public class enemy : MonoBehaviour {
 				// Only rolls of 96 to 99 pass, so a power-up drops about 4% of the time.
 				if(Random.Range(0,100)>95){
 					newBullet = (Transform)Instantiate( nPowerU, new Vector3(transform.position.x,transform.position.y,transform.position.z), transform.rotation );
-					((powerUp)newBullet.GetComponent(typeof(powerUp))).init((int)Random.Range(1f,5f));
+					newBullet.GetComponent<powerUp>().init((int)Random.Range(1f,5f));
 				}
 					
 				// The integer overload returns a value from cexp/2 up to cexp-1. It gives 0 when
@@ -1247,12 +1247,12 @@ public class enemy : MonoBehaviour {
 				
 				for(int i=0;i<quantity;i++){
 					Transform newCoin=(Transform)Instantiate( nCoin, new Vector3(transform.position.x,transform.position.y,0.01f), transform.rotation );					
-					((coin)newCoin.GetComponent(typeof(coin))).init(mainClass,amountCoin);
+					newCoin.GetComponent<coin>().init(mainClass,amountCoin);
 				}
 				
 				mainClass.killedEnemies+=1;
 			}
-			((shadow)myShadow.GetComponent(typeof(shadow))).kill();
+			myShadow.GetComponent<shadow>().kill();
 			Destroy(gameObject);
 			Destroy(this);
 			// This runs after Destroy because Destroy only takes effect at the end of the frame,
@@ -1306,28 +1306,28 @@ public class enemy : MonoBehaviour {
 					}else
 						angle1=(int)myAngle;
 						
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angle1,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle1,1,bDamage);
 				}else if(tipoD==2){
 					// The spread patterns always follow the heading and never aim at the hero: two
 					// shots at ±15 degrees, or three at -25, 0 and +25.
 					int angleee=(int)myAngle;
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angleee-15,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angleee-15,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angleee+15,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angleee+15,1,bDamage);
 				}else if(tipoD==3){
 					int angleee1=(int)myAngle;
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angleee1-25,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angleee1-25,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angleee1,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angleee1,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(1,angleee1+25,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angleee1+25,1,bDamage);
 				}
 				
 				if(musicScript.muted==0)
@@ -1434,8 +1434,8 @@ public class enemy : MonoBehaviour {
 	public void OnTriggerEnter (Collider myTrigger) {
 		// Matches by the instance name Unity gives to a spawned clone, so renaming the hero prefab
 		// stops this from working.
-		if((myTrigger.gameObject).name=="heroC(Clone)"){
-			((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).hit(bDamage*3);
+		if(myTrigger.gameObject.name=="heroC(Clone)"){
+			myTrigger.gameObject.GetComponent<heroe>().hit(bDamage*3);
 			kill(1);
 		}
 		

@@ -22,8 +22,8 @@ public class explosion : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Object.Destroy(gameObject);
-			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+			Destroy(gameObject);
+			Destroy(this);
 		}
 	}
 

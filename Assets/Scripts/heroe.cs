@@ -184,18 +184,18 @@ public class heroe : MonoBehaviour
 		// The shadow is created once and reused if init runs again on the same ship.
 		if (myShadow == null)
 		{
-			myShadow = (Transform)UnityEngine.Object.Instantiate(nShadow, new Vector3(transform.position.x + 30, transform.position.y - 30, 0.5f), transform.rotation);
+			myShadow = (Transform)Instantiate(nShadow, new Vector3(transform.position.x + 30, transform.position.y - 30, 0.5f), transform.rotation);
 		}
 		if (tipe == 8)
 		{
-			((shadow)myShadow.GetComponent(typeof(shadow))).init(57);
+			myShadow.GetComponent<shadow>().init(57);
 			// setProStats runs after the weapon loop, so its magnet and life overwrite the values
 			// read from the tables.
 			this.setProStats();
 		}
 		else
 		{
-			((shadow)myShadow.GetComponent(typeof(shadow))).init(tipe + 46);
+			myShadow.GetComponent<shadow>().init(tipe + 46);
 		}
 	}
 
@@ -272,7 +272,7 @@ public class heroe : MonoBehaviour
 				{
 					AudioSource.PlayClipAtPoint(dieSnd, Camera.main.transform.position);
 				}
-				UnityEngine.Object.Instantiate(nExplo, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+				Instantiate(nExplo, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
 			}
 		}
 	}
@@ -283,9 +283,9 @@ public class heroe : MonoBehaviour
 		if (killed == 0)
 		{
 			killed = 1;
-			((shadow)myShadow.GetComponent(typeof(shadow))).kill();
-			UnityEngine.Object.Destroy(gameObject);
-			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+			myShadow.GetComponent<shadow>().kill();
+			Destroy(gameObject);
+			Destroy(this);
 			mainClass.loseGame();
 		}
 	}
@@ -384,8 +384,8 @@ public class heroe : MonoBehaviour
 					}
 					// Offsets and angles come from per-count tables, row numCanons - 1, one entry
 					// per cannon.
-					newBullet = (Transform)UnityEngine.Object.Instantiate(nBullet, new Vector3(transform.position.x + data.canonAdjustments[numCanons - 1][j], transform.position.y + transform.localScale.z / 2, transform.position.z), transform.rotation);
-					((bullet)newBullet.GetComponent(typeof(bullet))).init(heroWeapons[j], (float)data.canonRotations[numCanons - 1][j], 0, dmgNumber);
+					newBullet = (Transform)Instantiate(nBullet, new Vector3(transform.position.x + data.canonAdjustments[numCanons - 1][j], transform.position.y + transform.localScale.z / 2, transform.position.z), transform.rotation);
+					newBullet.GetComponent<bullet>().init(heroWeapons[j], data.canonRotations[numCanons - 1][j], 0, dmgNumber);
 					if (doubleSpd > 0)
 					{
 						// With the boost, cooldown is halved with integer division, e.g. 7 becomes

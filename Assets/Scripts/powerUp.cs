@@ -52,8 +52,8 @@ public class powerUp : MonoBehaviour
 		// Below y -550 the power-up is removed; otherwise it falls 2 units per frame.
 		if (! (transform.position.y >= -550))
 		{
-			UnityEngine.Object.Destroy(gameObject);
-			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+			Destroy(gameObject);
+			Destroy(this);
 		}
 		else
 		{
@@ -70,9 +70,9 @@ public class powerUp : MonoBehaviour
 		if (myTrigger.gameObject.name == "heroC(Clone)" && taken == 0)
 		{
 			taken = 1;
-			((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).getPowerUp(type);
-			UnityEngine.Object.Destroy(gameObject);
-			UnityEngine.Object.Destroy((UnityEngine.Object)this);
+			myTrigger.gameObject.GetComponent<heroe>().getPowerUp(type);
+			Destroy(gameObject);
+			Destroy(this);
 		}
 	}
 

@@ -328,8 +328,8 @@ public class shadow : MonoBehaviour
 
 	public virtual void kill()
 	{
-		UnityEngine.Object.Destroy(gameObject);
-		UnityEngine.Object.Destroy((UnityEngine.Object)this);
+		Destroy(gameObject);
+		Destroy(this);
 	}
 
 	public virtual void Main()
