@@ -440,8 +440,6 @@ public class FacebookManager : MonoBehaviour
 			tmpKEnes=wData[1];
 			tmpTEnes =wData[2];
 			
-			Facebook.FacebookDelegate callback = this.postCallback;
-			
 			FB.Feed(
 				myId,
 				link:"http://studio.example/",
@@ -453,7 +451,7 @@ public class FacebookManager : MonoBehaviour
 				actionName: "",
 				actionLink: "",
 				reference: "",
-				callback: callback
+				callback: postCallback
 			);
 
 		}else{
@@ -520,25 +518,23 @@ public class FacebookManager : MonoBehaviour
 	/// </summary>
 	public void PostToLeaderboard(int tStars) {
 		Debug.Log(tStars);
-		int score = tStars;
-		if (googleLogged && score > mHighestPostedScore)
+		if (googleLogged && tStars > mHighestPostedScore)
     	{
-      		Social.ReportScore(score, "YOUR_STARS_LEADERBOARD_ID", success =>
+      		Social.ReportScore(tStars, "YOUR_STARS_LEADERBOARD_ID", success =>
       		{
       		});
-      		mHighestPostedScore = score;
+      		mHighestPostedScore = tStars;
     	}
 	}
 
 	public void PostToLeaderboard2(int tEnes) {
 		Debug.Log(tEnes);
-		int score = tEnes;
-		if (googleLogged && score > mHighestPostedScore2)
+		if (googleLogged && tEnes > mHighestPostedScore2)
     	{
-      		Social.ReportScore(score, "YOUR_ENEMIES_LEADERBOARD_ID", success =>
+      		Social.ReportScore(tEnes, "YOUR_ENEMIES_LEADERBOARD_ID", success =>
       		{
       		});
-      		mHighestPostedScore2 = score;
+      		mHighestPostedScore2 = tEnes;
     	}
 	}
 
@@ -572,8 +568,6 @@ public class FacebookManager : MonoBehaviour
 	public void postRecordT(int tStars) {
 		if(FB.IsLoggedIn){
 			
-			Facebook.FacebookDelegate callback = this.postCallback2;
-			
 			FB.Feed(
 				myId,
 			link:"http://studio.example/",
@@ -585,7 +579,7 @@ public class FacebookManager : MonoBehaviour
 				actionName: "",
 				actionLink: "",
 				reference: "",
-				callback: callback
+				callback: postCallback2
 				);
 			
 		}else{

@@ -768,8 +768,7 @@ public class background : MonoBehaviour
 	void Awake() {
 		Application.targetFrameRate = 50;
 		float mys = 640000/Screen.width;
-		float finalos = (Screen.height*mys)/2000;
-		Camera.main.orthographicSize = finalos;
+		Camera.main.orthographicSize = (Screen.height*mys)/2000;
 		
 		// Shifts the camera down by half the difference between the 1136-unit design height and
 		// the real visible height, so the bottom of the play area stays aligned. At 640x1136 the
@@ -808,14 +807,11 @@ public class background : MonoBehaviour
 				
 			for(int z=0;z<levels[i].Length;z++) {
 				SavedLevel += "[";
-				int myed = levels[i][z][0];
-				myed +=46;
-				SavedLevel += myed+",";
+				SavedLevel += (levels[i][z][0]+46)+",";
 				SavedLevel += levels[i][z][1]+",";
 				SavedLevel += levels[i][z][2]+",";
 
-				myed = Random.Range(0,16);
-				SavedLevel += myed+"";
+				SavedLevel += Random.Range(0,16);
 				
 
 
@@ -944,49 +940,41 @@ public class background : MonoBehaviour
 		// Four background decorations are placed by hand at fixed positions, so the screen is not
 		// empty before Update starts spawning more.
 		Transform temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
-		int tempX = 90;
 		Vector3 tempVec;
 		tempVec = temp.transform.position;
-		tempVec.x = tempX;
+		tempVec.x = 90;
 		temp.transform.position = tempVec;
 
-		int tempY = 70;
 		tempVec=temp.transform.position;
-		tempVec.y = tempY;
+		tempVec.y = 70;
 		temp.transform.position = tempVec;
 		
 		temp.GetComponent<backObj>().init(lvlBG);
 
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
-		tempX = -190;
 		tempVec=temp.transform.position;
-		tempVec.x = tempX;
+		tempVec.x = -190;
 		temp.transform.position = tempVec;
-		int tempY2 = -160;
 		tempVec=temp.transform.position;
-		tempVec.y = tempY2;
+		tempVec.y = -160;
 		temp.transform.position = tempVec;
 		temp.GetComponent<backObj>().init(lvlBG);
 		
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
-		tempX = -190;
 		tempVec=temp.transform.position;
-		tempVec.x = tempX;
+		tempVec.x = -190;
 		temp.transform.position = tempVec;
-		tempY2 = 500;
 		tempVec=temp.transform.position;
-		tempVec.y = tempY2;
+		tempVec.y = 500;
 		temp.transform.position = tempVec;
 		temp.GetComponent<backObj>().init(lvlBG);
 		
 		temp = (Transform)Instantiate(backB,new Vector3(0,0,0), Quaternion.identity);
-		tempX = 200;
 		tempVec=temp.transform.position;
-		tempVec.x = tempX;
+		tempVec.x = 200;
 		temp.transform.position = tempVec;
-		tempY2 = 310;
 		tempVec=temp.transform.position;
-		tempVec.y = tempY2;
+		tempVec.y = 310;
 		temp.transform.position = tempVec;
 		temp.GetComponent<backObj>().init(lvlBG);
 		
@@ -1016,8 +1004,7 @@ public class background : MonoBehaviour
 	/// </summary>
 	public void winGame() {
 		if(gameEnd==0) {
-			int levelF;
-			levelF=level;
+			int levelF=level;
 			
 			// Normal levels 1..15 are mapped into the 18-slot progress numbering, where slots 6,
 			// 12 and 18 are bosses. Levels above 5 skip one slot and levels above 10 skip two: 5
@@ -1060,8 +1047,7 @@ public class background : MonoBehaviour
 				int plrM = elHeroe.GetComponent<heroe>().coins+PlayerPrefs.GetInt("moneyPro",0);
 				PlayerPrefs.SetInt("moneyPro",plrM);
 			} else {
-				int newMoneyCoins = elHeroe.GetComponent<heroe>().coins;
-				int plrM = newMoneyCoins + PlayerPrefs.GetInt("money",0);
+				int plrM = elHeroe.GetComponent<heroe>().coins + PlayerPrefs.GetInt("money",0);
 				PlayerPrefs.SetInt("money",plrM);
 			}
 			PlayerPrefs.Save();
@@ -1449,26 +1435,23 @@ public class background : MonoBehaviour
 		// Scrolls the background down by speed each frame and jumps it back to y 568 when it
 		// reaches -568, so the material tiles seamlessly over a 1136-unit span.
 		if(transform.position.y > -568) {
-			float temp=transform.position.y-speed;
 			Vector3 tempVec;
 			tempVec=transform.position;
-			tempVec.y=temp;
+			tempVec.y-=speed;
 			transform.position=tempVec;
 		} else {
-			int tempY = 568;
 			Vector3 tempVec;
 			tempVec=transform.position;
-			tempVec.y=tempY;
+			tempVec.y=568;
 			transform.position=tempVec;
 		}
 		
 		
 		// Clamps y so it never stays below -568 between frames.
 		if(transform.position.y <= -568) {
-			int tempY = -568;
 			Vector3 tempVec;
 			tempVec=transform.position;
-			tempVec.y=tempY;
+			tempVec.y=-568;
 			transform.position=tempVec;
 		}
 	}

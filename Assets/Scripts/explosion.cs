@@ -6,10 +6,6 @@ public class explosion : MonoBehaviour
 {
 	public int curFrame;
 
-	public explosion()
-	{
-	}
-
 	public virtual void Update()
 	{
 		if (curFrame < 90)
@@ -25,9 +21,5 @@ public class explosion : MonoBehaviour
 			Destroy(gameObject);
 			Destroy(this);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

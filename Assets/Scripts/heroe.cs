@@ -90,10 +90,6 @@ public class heroe : MonoBehaviour
 
 	private int dmgNumber;
 
-	public heroe()
-	{
-	}
-
 	public virtual void Start()
 	{
 		transform.Rotate(new Vector3(270, 0, 0), Space.World);
@@ -424,18 +420,12 @@ public class heroe : MonoBehaviour
 		if (xToGo != 0)
 		{
 			Vector3 pos = transform.position;
-			float a = transform.position.x - (transform.position.x - xToGo) / speed;
-			pos.x = a;
-			float b = transform.position.y - (transform.position.y - yToGo) / speed;
-			pos.y = b;
+			pos.x = transform.position.x - (transform.position.x - xToGo) / speed;
+			pos.y = transform.position.y - (transform.position.y - yToGo) / speed;
 			transform.position = pos;
 		}
 		// The shadow follows at a fixed offset of +30, -30 at depth 0.5 every frame.
 		myShadow.position = new Vector3(transform.position.x + 30, transform.position.y - 30, 0.5f);
 		myShadow.rotation = transform.rotation;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

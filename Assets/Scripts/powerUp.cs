@@ -12,10 +12,6 @@ public class powerUp : MonoBehaviour
 
 	private byte taken;
 
-	public powerUp()
-	{
-	}
-
 	/// <summary>
 	/// Types 5 and 4 fold into 2 and 3, so heroe.getPowerUp only sees 2 or 3 from them; type 1
 	/// keeps the prefab's material and scale.
@@ -28,10 +24,8 @@ public class powerUp : MonoBehaviour
 			type = 2;
 			renderer.material = img2;
 			Vector3 scale = transform.localScale;
-			int a = 36;
-			scale.x = a;
-			int b = 39;
-			scale.z = b;
+			scale.x = 36;
+			scale.z = 39;
 			transform.localScale = scale;
 		}
 		else if (t == 3 || t == 4)
@@ -39,10 +33,8 @@ public class powerUp : MonoBehaviour
 			renderer.material = img3;
 			type = 3;
 			Vector3 scale = transform.localScale;
-			int c = 35;
-			scale.x = c;
-			int d = 33;
-			scale.z = d;
+			scale.x = 35;
+			scale.z = 33;
 			transform.localScale = scale;
 		}
 	}
@@ -50,7 +42,7 @@ public class powerUp : MonoBehaviour
 	public virtual void Update()
 	{
 		// Below y -550 the power-up is removed; otherwise it falls 2 units per frame.
-		if (! (transform.position.y >= -550))
+		if (transform.position.y < -550)
 		{
 			Destroy(gameObject);
 			Destroy(this);
@@ -58,8 +50,7 @@ public class powerUp : MonoBehaviour
 		else
 		{
 			Vector3 pos = transform.position;
-			float a = transform.position.y - 2;
-			pos.y = a;
+			pos.y -= 2;
 			transform.position = pos;
 		}
 	}
@@ -74,9 +65,5 @@ public class powerUp : MonoBehaviour
 			Destroy(gameObject);
 			Destroy(this);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -78,10 +78,6 @@ public class shadow : MonoBehaviour
 
 	public Material bShadow3;
 
-	public shadow()
-	{
-	}
-
 	/// <summary>
 	/// Codes 27..46 reuse nShadow1..nShadow20, 47..53 and 57 are the heroe shadows (tipe + 46, 57
 	/// for tipe 8), 54..56 are the b shadows; other codes keep the prefab material.
@@ -330,9 +326,5 @@ public class shadow : MonoBehaviour
 	{
 		Destroy(gameObject);
 		Destroy(this);
-	}
-
-	public virtual void Main()
-	{
 	}
 }
