@@ -200,7 +200,7 @@ public class FacebookManager : MonoBehaviour
 	/// <summary>
 	/// The watched fraction is passed as a float, for example 15 and 30 give 0.5.
 	/// </summary>
-	private void didDismissRewardedVideo(double doubleValue, double doubleValue2)
+	private void didDismissRewardedVideo(double watched, double length)
 	{
 		vidDismissed = true;
 		enableLosePan();
@@ -208,7 +208,7 @@ public class FacebookManager : MonoBehaviour
 		if(theGame != null)
 		{
 			try{
-				theGame.GetComponent("background").SendMessage("getVideoTotal",(float)(doubleValue/doubleValue2));
+				theGame.GetComponent("background").SendMessage("getVideoTotal",(float)(watched/length));
 			}catch{}
 		}else{
 			Debug.Log("Component ERROR");

@@ -895,20 +895,20 @@ public class background : MonoBehaviour
 			level=1;
 			bossLevel=1;
 			bossRealLevel=6;
-			Transform att1 =(Transform) Instantiate(boss1Pr,new Vector3(0,0,0), Quaternion.identity);
-			att1.GetComponent<boss1>().init(this);
+			Transform newBoss =(Transform) Instantiate(boss1Pr,new Vector3(0,0,0), Quaternion.identity);
+			newBoss.GetComponent<boss1>().init(this);
 		} else if(level==17) {
 			level=2;
 			bossLevel=1;
 			bossRealLevel=12;
-			Transform att2 =(Transform) Instantiate(boss2Pr,new Vector3(0,0,0), Quaternion.identity);
-			att2.GetComponent<boss2>().init(this);
+			Transform newBoss =(Transform) Instantiate(boss2Pr,new Vector3(0,0,0), Quaternion.identity);
+			newBoss.GetComponent<boss2>().init(this);
 		} else if(level==18) {
 			level=3;
 			bossLevel=1;
 			bossRealLevel=18;
-			Transform att =(Transform) Instantiate(boss3Pr,new Vector3(0,0,0), Quaternion.identity);
-			att.GetComponent<boss3>().init(this);
+			Transform newBoss =(Transform) Instantiate(boss3Pr,new Vector3(0,0,0), Quaternion.identity);
+			newBoss.GetComponent<boss3>().init(this);
 		}
 		
 		Debug.Log("PRO: "+proLevel+" - "+level);

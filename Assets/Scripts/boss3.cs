@@ -185,8 +185,8 @@ public class boss3 : MonoBehaviour
         renderer.material.mainTextureOffset = new Vector2(1, 0);
 
         // Example: with mylife at 240000 of 480000, 640 * 0.5 = 320, so the bar moves to x = -320.
-        int pct = -640 + Mathf.RoundToInt(640 * (mylife / maxLife));
-        bossBar.position = new Vector3(pct, bossBar.position.y, bossBar.position.z);
+        int newx = -640 + Mathf.RoundToInt(640 * (mylife / maxLife));
+        bossBar.position = new Vector3(newx, bossBar.position.y, bossBar.position.z);
 
         if (mylife <= 0) kill(1);
         // These checks run even on the killing hit. Health only goes down here, so the phase only
@@ -216,8 +216,8 @@ public class boss3 : MonoBehaviour
                 while (coins > 20) { coins = Mathf.RoundToInt(coins / 3); multi *= 3; }
                 for (int i = 0; i < coins; i++)
                 {
-                    Transform newObjet = (Transform)Instantiate(nCoin, new Vector3(transform.position.x, transform.position.y, 0.01f), transform.rotation);
-                    newObjet.GetComponent<coin>().init(mainClass, multi);
+                    Transform newCoin = (Transform)Instantiate(nCoin, new Vector3(transform.position.x, transform.position.y, 0.01f), transform.rotation);
+                    newCoin.GetComponent<coin>().init(mainClass, multi);
                 }
                 mainClass.winGame();
             }

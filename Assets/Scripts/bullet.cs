@@ -25,7 +25,7 @@ public class bullet : MonoBehaviour {
 	public void init(int type, float angle, int owner, int dmg) {
 		this.owner = owner;
 		this.dmg = dmg;
-		float rad = 0.017453292f*angle;
+		float rad = Mathf.Deg2Rad*angle;
 		if(owner==0) {
 			if(dmg==0) this.dmg = data.wepDmg[type-1];
 			efx = data.wepEfx[type-1];

@@ -1298,7 +1298,7 @@ public class enemy : MonoBehaviour {
 					if(acc>0 && mainClass.myHero!=null){
 						// Aims at the hero while it lives. The +90 turns the atan2 angle into the bullet's
 						// angle convention, which is measured from straight down.
-						angle1=(int)Mathf.Round((Mathf.Atan2(mainClass.myHero.transform.position.y   - transform.position.y, mainClass.myHero.transform.position.x   - transform.position.x   ) * 180 / 3.14159265f) + 90);
+						angle1=(int)Mathf.Round((Mathf.Atan2(mainClass.myHero.transform.position.y   - transform.position.y, mainClass.myHero.transform.position.x   - transform.position.x   ) * 180 / Mathf.PI) + 90);
 						// Adds spread, with the result ranging from -acc/2 to acc/2. acc/2 is
 						// integer division. acc of 0, or a hero already gone, means the enemy
 						// fires straight along its heading and does not aim.
@@ -1310,24 +1310,24 @@ public class enemy : MonoBehaviour {
 				}else if(tipoD==2){
 					// The spread patterns always follow the heading and never aim at the hero: two
 					// shots at ±15 degrees, or three at -25, 0 and +25.
-					int angleee=(int)myAngle;
+					int angle=(int)myAngle;
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					newBullet.GetComponent<bullet>().init(1,angleee-15,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle-15,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					newBullet.GetComponent<bullet>().init(1,angleee+15,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle+15,1,bDamage);
 				}else if(tipoD==3){
-					int angleee1=(int)myAngle;
+					int angle=(int)myAngle;
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					newBullet.GetComponent<bullet>().init(1,angleee1-25,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle-25,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					newBullet.GetComponent<bullet>().init(1,angleee1,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle,1,bDamage);
 					
 					newBullet = (Transform)Instantiate( nBullet, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity );
-					newBullet.GetComponent<bullet>().init(1,angleee1+25,1,bDamage);
+					newBullet.GetComponent<bullet>().init(1,angle+25,1,bDamage);
 				}
 				
 				if(musicScript.muted==0)
@@ -1380,11 +1380,11 @@ public class enemy : MonoBehaviour {
 			// Both branches give the same motion, because sin and cos of myAngle and of
 			// myAngle-360 are equal. myAngle is kept within -180 to 180.
 			if(myAngle>180){
-				moveX(-(speed*Mathf.Sin(0.017453292f*myAngle)));
-				moveY(speed*Mathf.Cos(0.017453292f*myAngle));
+				moveX(-(speed*Mathf.Sin(Mathf.Deg2Rad*myAngle)));
+				moveY(speed*Mathf.Cos(Mathf.Deg2Rad*myAngle));
 			}else{
-				moveX(speed*Mathf.Sin(0.017453292f*myAngle));
-				moveY(-(speed*Mathf.Cos(0.017453292f*myAngle)));
+				moveX(speed*Mathf.Sin(Mathf.Deg2Rad*myAngle));
+				moveY(-(speed*Mathf.Cos(Mathf.Deg2Rad*myAngle)));
 			}
 			
 			if(contG>0){

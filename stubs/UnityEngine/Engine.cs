@@ -56,6 +56,10 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float PI = (float)Math.PI;
+
+		public const float Deg2Rad = PI / 180;
+
 		public static float Round(float f) => (float)Math.Round(f);
 
 		public static int RoundToInt(float f) => (int)Math.Round(f);
